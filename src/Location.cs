@@ -1,0 +1,8 @@
+/// <summary>
+/// Where the player is: in China, or anywhere else.
+/// </summary>
+public enum Location
+{
+    China,
+    Global,
+}
