@@ -99,7 +99,8 @@ namespace UnityEngine
     }
 
     /// <summary>
-    /// A real HTTP GET, through the http_proxy setting.
+    /// A real HTTP GET, through the http_proxy setting. Each request has its own client, so that
+    /// it takes the proxy setting of its time.
     /// </summary>
     public class WWW
     {
@@ -116,11 +117,11 @@ namespace UnityEngine
         {
             get
             {
-                if (!m_Request.IsCompleted || m_Request.Exception != null)
+                if (m_Request.Exception != null)
                 {
-                    return m_Request.Exception?.InnerException.Message;
+                    return m_Request.Exception.InnerException.Message;
                 }
-                return m_Request.Result.IsSuccessStatusCode ? null : m_Request.Result.StatusCode.ToString();
+                return m_Request.IsCompleted && !m_Request.Result.IsSuccessStatusCode ? m_Request.Result.StatusCode.ToString() : null;
             }
         }
 
