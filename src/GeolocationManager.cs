@@ -46,10 +46,11 @@ public class GeolocationManager : MonoBehaviour {
     void OnDisable()
     {
         Input.location.Stop ();
+        isGettingGeo = false;
     }
 
     string BaiduMapURL(float latitude, float longitude) {
-        return "http://api.map.baidu.com/geocoder/v2/?ak=YOUR_BAIDU_API_KEY&location=" +latitude+","+longitude+ "&output=json&pois=0";
+        return System.FormattableString.Invariant($"http://api.map.baidu.com/geocoder/v2/?ak=YOUR_BAIDU_API_KEY&location={latitude},{longitude}&output=json&pois=0");
     }
 
     /// <summary>
@@ -87,6 +88,10 @@ public class GeolocationManager : MonoBehaviour {
         if (maximumWait < 1 || Input.location.status == LocationServiceStatus.Failed) {
 
             IxtemexManager.Instance.Log ("Location Failed");
+            Input.location.Stop ();
+            LocationFail ();
+            isGettingGeo = false;
+            yield break;
         }
 
         float latitude = Input.location.lastData.latitude;
@@ -151,8 +156,8 @@ public class GeolocationManager : MonoBehaviour {
             }
         }
 
-        // At most one handler runs here, and LocationFail takes precedence.
-        if (isSuccess == false) {
+        // At most one handler runs here.
+        if (isSuccess == false && isNetworkEnable) {
             LocationFail ();
         }
         else if (isGPSEnable == false) {

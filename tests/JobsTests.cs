@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Net;
 using System.Net.Http;
+using UnityEngine;
 using Xunit;
 using static HintWindowsManager;
 
@@ -23,6 +24,7 @@ public class JobsTests
     {
         Console.SetOut(m_Log);
         HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:" + c_GeocoderPort);
+        Input.location.status = default;
     }
 
     [Theory]
@@ -31,8 +33,10 @@ public class JobsTests
     [InlineData("35.7 139.7", Location.Global)]
     [InlineData("0 0", null)]
     [InlineData("", null)]
-    public void DetectionReportsChinaOrGlobalOrShowsNoGPS(string position, Location? location)
+    [InlineData("39.9 116.4", null, LocationServiceStatus.Failed)]
+    public void DetectionReportsChinaOrGlobalOrShowsNoGPS(string position, Location? location, LocationServiceStatus status = default)
     {
+        Input.location.status = status;
         Scene scene = new Scene(position.Split(' ', StringSplitOptions.RemoveEmptyEntries));
         Assert.Equal(location, scene.m_IxtemexManager.m_Location);
         Assert.Equal(location == null, scene.m_HintWindowsManager.m_CenterWindows.activeSelf);

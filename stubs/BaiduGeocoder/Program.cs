@@ -1,6 +1,5 @@
 // A small stand-in server for Baidu's reverse geocoder, which can't be reached here. The game reaches
 // it as the HTTP proxy that http_proxy names; it answers ?location=LAT,LNG from a table of boxes.
-using System;
 using System.Net;
 using System.Text;
 using System.Text.Json;
@@ -8,9 +7,6 @@ using System.Threading.Tasks;
 
 public static class BaiduGeocoder
 {
-    /// <summary>
-    /// Latitude and longitude boxes with the country and province that each holds.
-    /// </summary>
     static readonly (double South, double North, double West, double East, string Country, string Province)[] s_Boxes =
     {
         (21.8, 25.4, 119.9, 122.1, "中国", "台湾省"),
@@ -21,7 +17,6 @@ public static class BaiduGeocoder
     public static void Main(string[] args)
     {
         int port = args.Length > 0 ? int.Parse(args[0]) : 8090;
-        Console.WriteLine("Baidu geocoder stand-in on port " + port);
         Start(port).Wait();
     }
 
