@@ -101,10 +101,10 @@ public class GeolocationManager : MonoBehaviour {
 
         IxtemexManager.Instance.Log ("Get latitude : " + latitude + "\n" + "longitude : " + longitude);
 
-        string googleMapURI = BaiduMapURL (latitude, longitude);
-        IxtemexManager.Instance.Log ("googleMapURI : "+googleMapURI);
+        string baiduMapURL = BaiduMapURL (latitude, longitude);
+        IxtemexManager.Instance.Log ("baiduMapURL : "+baiduMapURL);
 
-        WWW www = new WWW (googleMapURI);
+        WWW www = new WWW (baiduMapURL);
         maximumWait = 5;
         // Waits at most 5 seconds for the reply. An unfinished request counts the same as an
         // error.
